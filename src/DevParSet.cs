@@ -182,16 +182,17 @@ namespace ZeitrelaisKonfigurator {
     }
 
     /// <summary>
-    /// CRC-8 with the polynomial x^8 + x^2 + x + 1 (0x07), start value 0, over the first length
-    /// bytes; the CRC byte itself (index 23) is left out, so the 28-byte stream checks the same way
-    /// as the 24-byte one.
+    /// CRC-8 with the polynomial x^8 + x^2 + x + 1 (0x07), start value 0, over length data bytes
+    /// from the start of the array. The CRC byte itself (index 23) is passed over, so length - 1
+    /// covers every other byte of a 24- or a 28-byte stream.
     /// </summary>
     public static byte Crc8Calc(byte[] data, int length) {
       byte crc = 0;
-      for (int i = 0; i < length; i++) {
+      for (int i = 0, count = 0; count < length; i++) {
         if (i == CrcPosition) {
           continue;
         }
+        count++;
         crc ^= data[i];
         for (int bit = 0; bit < 8; bit++) {
           crc = (byte)((crc & 0x80) != 0 ? (crc << 1) ^ 0x07 : crc << 1);

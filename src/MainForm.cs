@@ -363,6 +363,7 @@ namespace ZeitrelaisKonfigurator
 
             //Read checkbox value deact SW OL Detection
             deactSWOLDetCB.Checked = _devParSet.CurrentOLSWDetectionDeactivate;
+            ChannelSyncCB.Checked = _devParSet.ChSyncDeact;
 
             // From here on, user edits again reset the version and write into _devParSet.
             _resetParSetVersion = true;

@@ -1,0 +1,104 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace ZeitrelaisKonfigurator.Tests
+{
+    /// <summary>
+    /// Drives the program's forms as a user would, without a modal dialog ever waiting: each
+    /// dialog that opens while an action runs is answered by pressing a button, in the order given,
+    /// after typing the file name into a file dialog; a dialog left without an answer is closed.
+    /// </summary>
+    static class Ui
+    {
+        public static List<string> Answer(Action action, string fileName, params string[] buttons)
+        {
+            List<string> shown = new List<string>();
+            Queue<string> answers = new Queue<string>(buttons);
+            HashSet<Form> answered = new HashSet<Form>();
+            Timer timer = new Timer();
+            timer.Interval = 50;
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form dialog in Application.OpenForms.Cast<Form>().Where(f => f.Modal && !answered.Contains(f)).ToList())
+                {
+                    answered.Add(dialog);
+                    FieldInfo message = dialog.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
+                    shown.Add(message != null ? (string)message.GetValue(dialog) : dialog.Text);
+                    ComboBox fileNameBox = dialog.Controls.OfType<ComboBox>().FirstOrDefault(c => c.Text == "" && c.GetType() == typeof(ComboBox));
+                    if (fileNameBox != null && fileName != null)
+                    {
+                        fileNameBox.Text = fileName;
+                    }
+                    string answer = answers.Count > 0 ? answers.Dequeue() : null;
+                    Button button = dialog.Controls.OfType<Button>().FirstOrDefault(b => b.Text == answer);
+                    if (button != null)
+                    {
+                        button.PerformClick();
+                    }
+                    else
+                    {
+                        dialog.Close();
+                    }
+                }
+            };
+            timer.Start();
+            try
+            {
+                action();
+            }
+            finally
+            {
+                timer.Stop();
+                timer.Dispose();
+            }
+            return shown;
+        }
+
+        public static List<string> Answer(Action action, params string[] buttons)
+        {
+            return Answer(action, null, buttons);
+        }
+
+        /// <summary>
+        /// Calls a method of the program that is not public, e.g. a click handler.
+        /// </summary>
+        public static object Call(object target, string method, params object[] args)
+        {
+            try
+            {
+                return target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(target, args);
+            }
+            catch (TargetInvocationException e)
+            {
+                throw e.InnerException;
+            }
+        }
+
+        public static T Get<T>(object target, string field)
+        {
+            return (T)target.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(target);
+        }
+
+        /// <summary>
+        /// The main window as the program starts it, shown.
+        /// </summary>
+        public static MainForm StartMainForm()
+        {
+            MainForm mainForm = new MainForm();
+            mainForm.Show();
+            Application.DoEvents();
+            return mainForm;
+        }
+
+        public static void Click(MainForm mainForm, string menuItem)
+        {
+            Get<ToolStripMenuItem>(mainForm, menuItem).PerformClick();
+        }
+    }
+}
