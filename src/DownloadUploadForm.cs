@@ -629,12 +629,17 @@ namespace ZeitrelaisKonfigurator
 							else if (DevParSet.Crc8Calc(readHartByteArr, readHartByteArr.Length - 1) == readHartByteArr[_positionCRC])
 							{
 								_devParSet.SetDevDataStream(readHartByteArr);
+								// Mono disables the owner of a modal dialog, and the main window's handlers
+								// read its controls' Enabled state; it is enabled while the values are shown.
+								bool mainFormEnabled = _mainForm.Enabled;
+								_mainForm.Enabled = true;
 								_mainForm.ShowInputValues(true, -1);
 								if (MainForm.getFirmwareVersion() <= 340)
 								{
 									_mainForm.disableNonRelvantParametrs();
 									MessageBox.Show("You have read the parameter set from an older device. The incompatible parameters are deactivated.", this.Text, MessageBoxButtons.OK, MessageBoxIcon.Information);
 								}
+								_mainForm.Enabled = mainFormEnabled;
 							}
 							else
 							{

@@ -83,7 +83,7 @@ namespace ZeitrelaisKonfigurator.Tests
             string path = Path.Combine(_dir, "other.ltr");
             File.WriteAllText(path, content);
             XmlFileParser parser = null;
-            var shown = Ui.Answer(() => parser = new XmlFileParser("caption", path, 0), "OK");
+            var shown = Ui.Answer(() => parser = new XmlFileParser("caption", path, 0), null, "OK");
             Assert.Null(parser.XmlDoc);
             Assert.Contains("is not a configuration file", Assert.Single(shown));
         }
@@ -92,7 +92,7 @@ namespace ZeitrelaisKonfigurator.Tests
         public void OpeningAFileOfAnotherVersionThanRequiredIsRefused()
         {
             XmlFileParser parser = null;
-            Ui.Answer(() => parser = new XmlFileParser("caption", Template("20"), 40), "OK");
+            Ui.Answer(() => parser = new XmlFileParser("caption", Template("20"), 40), null, "OK");
             Assert.Null(parser.XmlDoc);
         }
     }

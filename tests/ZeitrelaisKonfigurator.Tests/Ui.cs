@@ -39,7 +39,16 @@ namespace ZeitrelaisKonfigurator.Tests
                     Button button = dialog.Controls.OfType<Button>().FirstOrDefault(b => b.Text == answer);
                     if (button != null)
                     {
-                        button.PerformClick();
+                        // pressed after this tick, so that the dialogs the press opens get answered too
+                        dialog.BeginInvoke((MethodInvoker)(() =>
+                        {
+                            button.PerformClick();
+                            if (!dialog.IsDisposed && dialog.Visible && dialog.DialogResult == DialogResult.None)
+                            {
+                                // still open, e.g. after Download: the next answer is for it again
+                                answered.Remove(dialog);
+                            }
+                        }));
                     }
                     else
                     {
@@ -58,11 +67,6 @@ namespace ZeitrelaisKonfigurator.Tests
                 timer.Dispose();
             }
             return shown;
-        }
-
-        public static List<string> Answer(Action action, params string[] buttons)
-        {
-            return Answer(action, null, buttons);
         }
 
         /// <summary>
