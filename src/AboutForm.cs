@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Reflection;
 using System.Windows.Forms;
 
 namespace ZeitrelaisKonfigurator
@@ -17,7 +18,7 @@ namespace ZeitrelaisKonfigurator
 			InitializeComponent();
 
 			this.Text = "About - " + caption;
-			infoLBL.Text = caption + "\r\n\r\nVersion " + Application.ProductVersion;
+			infoLBL.Text = caption + "\r\n\r\nVersion " + Assembly.GetExecutingAssembly().GetName().Version.ToString();
 		}
 
 		#region Windows Form Designer generated code

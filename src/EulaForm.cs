@@ -67,6 +67,8 @@ namespace ZeitrelaisKonfigurator
 
 		private void OnSize_Changed(object sender, System.EventArgs e)
 		{
+			// Auto scaling can resize the form inside InitializeComponent, before the label exists.
+			if (_sunkenLabel == null) return;
 			// The label fills the form minus the stored margins; the text box stays 2 pixels
 			// smaller so the 1-pixel border stays visible on each side.
 			_sunkenLabel.Size = new Size(Size.Width - _deltaWidth, Size.Height - _deltaHeight);

@@ -128,7 +128,7 @@ namespace ZeitrelaisKonfigurator.Tests
             {
                 DocumentTests.EditValues(_mainForm);
                 RunDialog("downloadToolStripMenuItem", Download);
-                Ui.Answer(() => Ui.Click(_mainForm, "inTheNewLTRFormat40ToolStripMenuItem"), path, "Save");
+                Ui.Answer(() => Ui.Click(_mainForm, "inTheNewLTRFormat40ToolStripMenuItem"), Ui.FileName(path), "Save");
                 System.IO.File.Delete(path);
                 string result;
                 RunDialog("deviceCRCToolStripMenuItem", "Read CRC", out result, Relay.PortIndex);

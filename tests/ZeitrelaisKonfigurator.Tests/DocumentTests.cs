@@ -93,7 +93,7 @@ namespace ZeitrelaisKonfigurator.Tests
             string path = Path.Combine(_dir, "set.ltr");
             EditValues(_mainForm);
             Assert.StartsWith("* ", _mainForm.Text);
-            Ui.Answer(() => Ui.Click(_mainForm, "inTheNewLTRFormat40ToolStripMenuItem"), path, "Save");
+            Ui.Answer(() => Ui.Click(_mainForm, "inTheNewLTRFormat40ToolStripMenuItem"), Ui.FileName(path), "Save");
             Assert.True(File.Exists(path));
             Assert.Equal("Rensara Time-Relay Configurator  set.ltr [" + path + "]", _mainForm.Text);
             string crc = _mainForm.XmlFileCRC;
@@ -104,7 +104,7 @@ namespace ZeitrelaisKonfigurator.Tests
             Assert.False(Control<CheckBox>("ChannelSyncCB").Checked);
             Assert.Equal("", _mainForm.XmlFileCRC);
 
-            Ui.Answer(() => Ui.Click(_mainForm, "openToolStripMenuItem"), path, "Open");
+            Ui.Answer(() => Ui.Click(_mainForm, "openToolStripMenuItem"), Ui.FileName(path), "Open");
             AssertShowsValues(_mainForm, true, true);
             Assert.Equal("Author: me\r\nRemark: test", _mainForm.GlobalNote);
             Assert.Equal(crc, _mainForm.XmlFileCRC);
@@ -115,8 +115,8 @@ namespace ZeitrelaisKonfigurator.Tests
         {
             string path = Path.Combine(_dir, "old.ltr");
             EditValues(_mainForm);
-            Ui.Answer(() => Ui.Click(_mainForm, "inTheOlderOf40LTRFormatToolStripMenuItem"), path, "Save");
-            Ui.Answer(() => Ui.Click(_mainForm, "openToolStripMenuItem"), path, "Open");
+            Ui.Answer(() => Ui.Click(_mainForm, "inTheOlderOf40LTRFormatToolStripMenuItem"), Ui.FileName(path), "Save");
+            Ui.Answer(() => Ui.Click(_mainForm, "openToolStripMenuItem"), Ui.FileName(path), "Open");
             Assert.Equal(20, MainForm.getLtrTemplateVersion());
             AssertShowsValues(_mainForm, false, true);
 
@@ -133,12 +133,12 @@ namespace ZeitrelaisKonfigurator.Tests
         {
             string path = Path.Combine(_dir, "set.ltr");
             EditValues(_mainForm);
-            Ui.Answer(() => Ui.Click(_mainForm, "inTheNewLTRFormat40ToolStripMenuItem"), path, "Save");
+            Ui.Answer(() => Ui.Click(_mainForm, "inTheNewLTRFormat40ToolStripMenuItem"), Ui.FileName(path), "Save");
             string question = "The Document has been changed, do you want to save it?";
             foreach (string menuItem in new[] { "newToolStripMenuItem", "openToolStripMenuItem", "closeToolStripMenuItem", "exitToolStripMenuItem" })
             {
                 Control<ComboBox>("opModeCB").SelectedIndex = (int)en_operatingModes.timingRelayOn;
-                var shown = Ui.Answer(() => Ui.Click(_mainForm, menuItem), path, "No", "Open");
+                var shown = Ui.Answer(() => Ui.Click(_mainForm, menuItem), Ui.FileName(path), "No", "Open");
                 Assert.Equal(question, shown[0]);
             }
             Assert.True(_mainForm.IsDisposed);
@@ -150,7 +150,7 @@ namespace ZeitrelaisKonfigurator.Tests
             string path = Path.Combine(_dir, "empty.ltr");
             File.WriteAllText(path, "");
             EditValues(_mainForm);
-            var shown = Ui.Answer(() => Ui.Click(_mainForm, "openToolStripMenuItem"), path, "No", "Open", "OK");
+            var shown = Ui.Answer(() => Ui.Click(_mainForm, "openToolStripMenuItem"), Ui.FileName(path), "No", "Open", "OK");
             Assert.Contains("is not a configuration file", shown[2]);
             AssertShowsValues(_mainForm, true, true);
             Assert.StartsWith("* ", _mainForm.Text);

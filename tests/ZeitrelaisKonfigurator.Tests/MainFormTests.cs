@@ -40,5 +40,56 @@ namespace ZeitrelaisKonfigurator.Tests
                 Assert.False(opModeCB.Enabled);
             }
         }
+
+        static Action<Form> TypeVersion(string password, int major, int minor)
+        {
+            return dialog =>
+            {
+                if (dialog is VersionEditForm)
+                {
+                    Ui.Get<TextBox>(dialog, "passwordTB").Text = password;
+                    Ui.Get<NumericUpDown>(dialog, "majVerUD").Value = major;
+                    Ui.Get<NumericUpDown>(dialog, "minVerUD").Value = minor;
+                }
+            };
+        }
+
+        [Fact]
+        public void TheVersionChangesOnlyWithTheRightPassword()
+        {
+            using (MainForm mainForm = Ui.StartMainForm())
+            {
+                Ui.Get<ToolStripButton>(mainForm, "editModeToolStripButton").PerformClick();
+                var shown = Ui.Answer(() => Ui.Click(mainForm, "versionToolStripMenuItem"), TypeVersion("wrong", 2, 5), "Login", "OK", "OK");
+                Assert.Equal("Sorry, wrong Password", shown[1]);
+                Assert.Equal("0.00", Ui.Get<TextBox>(mainForm, "versionTB").Text);
+
+                Ui.Answer(() => Ui.Click(mainForm, "versionToolStripMenuItem"), TypeVersion("PASSWORD_PLACEHOLDER", 2, 5), "Login", "OK");
+                Assert.Equal("2.05", Ui.Get<TextBox>(mainForm, "versionTB").Text);
+            }
+        }
+
+        [Fact]
+        public void TheLicenceAgreementShowsItsDate()
+        {
+            using (EulaForm eula = new EulaForm("Rensara Time-Relay Configurator"))
+            {
+                string text = Ui.Get<TextBox>(eula, "infoTB").Text;
+                Assert.Contains("2022-02-16", text);
+                Assert.DoesNotContain("####", text);
+            }
+        }
+
+        [Fact]
+        public void AboutNamesTheProgramAndItsVersion()
+        {
+            using (MainForm mainForm = Ui.StartMainForm())
+            {
+                string info = null;
+                var shown = Ui.Answer(() => Ui.Click(mainForm, "aboutToolStripMenuItem"), dialog => info = Ui.Get<Label>(dialog, "infoLBL").Text, "OK");
+                Assert.Equal("About - Rensara Time-Relay Configurator", Assert.Single(shown));
+                Assert.Equal("Rensara Time-Relay Configurator\r\n\r\nVersion 1.0.0.0", info);
+            }
+        }
     }
 }

@@ -11,12 +11,12 @@ namespace ZeitrelaisKonfigurator.Tests
 {
     /// <summary>
     /// Drives the program's forms as a user would, without a modal dialog ever waiting: each
-    /// dialog that opens while an action runs is answered by pressing a button, in the order given,
-    /// after typing the file name into a file dialog; a dialog left without an answer is closed.
+    /// dialog that opens while an action runs is filled in (if fill is given) and answered by
+    /// pressing a button, in the order given; a dialog left without an answer is closed.
     /// </summary>
     static class Ui
     {
-        public static List<string> Answer(Action action, string fileName, params string[] buttons)
+        public static List<string> Answer(Action action, Action<Form> fill, params string[] buttons)
         {
             List<string> shown = new List<string>();
             Queue<string> answers = new Queue<string>(buttons);
@@ -30,13 +30,12 @@ namespace ZeitrelaisKonfigurator.Tests
                     answered.Add(dialog);
                     FieldInfo message = dialog.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
                     shown.Add(message != null ? (string)message.GetValue(dialog) : dialog.Text);
-                    ComboBox fileNameBox = dialog.Controls.OfType<ComboBox>().FirstOrDefault(c => c.Text == "" && c.GetType() == typeof(ComboBox));
-                    if (fileNameBox != null && fileName != null)
+                    if (fill != null)
                     {
-                        fileNameBox.Text = fileName;
+                        fill(dialog);
                     }
                     string answer = answers.Count > 0 ? answers.Dequeue() : null;
-                    Button button = dialog.Controls.OfType<Button>().FirstOrDefault(b => b.Text == answer);
+                    Button button = All(dialog).OfType<Button>().FirstOrDefault(b => b.Text == answer);
                     if (button != null)
                     {
                         // pressed after this tick, so that the dialogs the press opens get answered too
@@ -67,6 +66,26 @@ namespace ZeitrelaisKonfigurator.Tests
                 timer.Dispose();
             }
             return shown;
+        }
+
+        /// <summary>
+        /// Types the file name into a file dialog.
+        /// </summary>
+        public static Action<Form> FileName(string path)
+        {
+            return dialog =>
+            {
+                ComboBox fileNameBox = dialog.Controls.OfType<ComboBox>().FirstOrDefault(c => c.Text == "" && c.GetType() == typeof(ComboBox));
+                if (fileNameBox != null)
+                {
+                    fileNameBox.Text = path;
+                }
+            };
+        }
+
+        static IEnumerable<Control> All(Control parent)
+        {
+            return parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c)));
         }
 
         /// <summary>
