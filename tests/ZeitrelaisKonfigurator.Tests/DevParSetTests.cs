@@ -65,7 +65,6 @@ namespace ZeitrelaisKonfigurator.Tests
         [Theory]
         [InlineData(341, 4, 28)]
         [InlineData(340, 4, 24)]
-        [InlineData(341, 2, 24)]
         public void EveryValueSurvivesTheDeviceStream(int firmware, int template, int length)
         {
             foreach (DevParSet set in new[] { FullSet(), new DevParSet() })

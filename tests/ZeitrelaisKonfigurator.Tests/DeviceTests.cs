@@ -198,7 +198,7 @@ namespace ZeitrelaisKonfigurator.Tests
                 Ui.Get<ComboBox>(_mainForm, "t2UnitCB").SelectedIndex = (int)en_timeUnits.zero;
                 List<string> shown = RunDialog("downloadToolStripMenuItem", Download);
                 Assert.Equal("Configuration Error: t1 and t2 both 0. One or both constants need a value > 0", shown[1]);
-                Assert.Empty(relay.Log.Where(l => l.StartsWith("got: ")));
+                Assert.DoesNotContain(relay.Log, l => l.StartsWith("got: "));
             }
         }
 

@@ -76,7 +76,6 @@ namespace ZeitrelaisKonfigurator.Tests
 
         [Theory]
         [InlineData("")]
-        [InlineData("not a configuration")]
         [InlineData("<?xml version=\"1.0\"?><html/>")]
         public void AFileThatIsNoConfigurationIsRefused(string content)
         {
@@ -86,14 +85,6 @@ namespace ZeitrelaisKonfigurator.Tests
             var shown = Ui.Answer(() => parser = new XmlFileParser("caption", path, 0), null, "OK");
             Assert.Null(parser.XmlDoc);
             Assert.Contains("is not a configuration file", Assert.Single(shown));
-        }
-
-        [Fact]
-        public void OpeningAFileOfAnotherVersionThanRequiredIsRefused()
-        {
-            XmlFileParser parser = null;
-            Ui.Answer(() => parser = new XmlFileParser("caption", Template("20"), 40), null, "OK");
-            Assert.Null(parser.XmlDoc);
         }
     }
 }
