@@ -387,9 +387,9 @@ namespace ZeitrelaisKonfigurator
 				// wait for request
 				try
 				{
-					// The buffer is cleared and the timeout set before waiting, and
-					// ComTransactionDeviceData does both again, which covers whichever runs last.
-					_comPort.DiscardInBuffer();
+					// The timeout is set before waiting. ComTransactionDeviceData clears the buffer
+					// before it signals the start; clearing it here too could drop a reply that came
+					// in before this thread got back to waiting.
 					_comPort.ReadTimeout = 1000;
 					_comRecvStartMutex.WaitOne();
 
