@@ -342,8 +342,8 @@ namespace ZeitrelaisKonfigurator
 			byte[] recvDataArr;
 			retStatus = ComTransactionDeviceData(0x82, 144, sendDataArr, out recvDataArr);
 
-			// The device must send the frame back unchanged. A different length counts as failed,
-			// but retStatus is left as it is.
+			// The device must send the frame back unchanged. A different length counts as failed
+			// too.
 			if ((recvDataArr != null) && (recvDataArr.Length == sendDataArr.Length))
 			{
 				// data echo
@@ -363,6 +363,10 @@ namespace ZeitrelaisKonfigurator
 			else
 			{
 				_recvProtStatusMessage = "Configuration failed!";
+				if (retStatus == 0)
+				{
+					retStatus = 11;
+				}
 			}
 
 
@@ -376,7 +380,7 @@ namespace ZeitrelaisKonfigurator
 		/// <summary>
 		/// Runs for the whole session: it waits for the start event, reads one frame byte by byte
 		/// through HartProt, then signals finished. A timeout gives -1, any other error -3, a UART
-		/// error -(kind+4), and an abort -2; UART errors and aborts also end the loop.
+		/// error -(kind+4), and an abort -2; an abort also ends the loop.
 		/// </summary>
 		private void ComRecvThread(object threadParam)
 		{
@@ -427,10 +431,10 @@ namespace ZeitrelaisKonfigurator
 						UartErrorReceivedException uartException = ((UartErrorReceivedException)e);
 						_recvProtStatus = -(int)(uartException.SerialErrorKind + 4);
 						_recvProtStatusMessage = uartException.Message;
-						// Finished is signalled before break, because the signal at the end of the
-						// loop is skipped by leaving it.
+						// Finished is signalled before continue, because the signal at the end of the
+						// loop is skipped by it; the thread waits for the next transaction.
 						_comRecvFinishedMutex.Set();
-						break;
+						continue;
 					}
 					else if (e.GetType() == typeof(ThreadAbortException))
 					{
@@ -502,9 +506,10 @@ namespace ZeitrelaisKonfigurator
 				{
 					if (_comRecvThread.IsAlive)
 					{
-						// Any thread left from an earlier run is aborted, and fresh events are
-						// made so no stale signal wakes the new thread early.
+						// Any thread left from an earlier run is aborted and waited for, and fresh
+						// events are made so no stale signal wakes the new thread early.
 						_comRecvThread.Abort();
+						_comRecvThread.Join();
 					}
 					_comRecvThread = null;
 				}
@@ -576,7 +581,7 @@ namespace ZeitrelaisKonfigurator
 								if (readHartByteArr[6] >= 0x40)
 								{
 									VersionStringData versionStringData = new VersionStringData();
-									ComRecvVersionString(ref versionStringData);
+									retStatus = ComRecvVersionString(ref versionStringData);
 									firmwareVersion =
 
 										"SW-Revision:\t " + versionStringData.major.ToString() + "." + versionStringData.minor.ToString();
@@ -604,20 +609,27 @@ namespace ZeitrelaisKonfigurator
 						byte[] readHartByteArr = null;
 
 						retStatus = ComTransactionDeviceData(0x82, 0, null, out readHartByteArr);
-						// fv becomes major*100+minor, for example 3.41 -> 341. For older bytes the
-						// hex digits get a trailing "0" added, so 0x34 -> "340" -> 340.
-						ushort fv = readHartByteArr[6];
-						if (fv >= 0x40)
+						// Nothing more is read when command 0 or the version query fails.
+						if ((retStatus == 0) || (retStatus <= -0x10000))
 						{
-							VersionStringData versionStringData = new VersionStringData();
-							ComRecvVersionString(ref versionStringData);
-							fv = (Convert.ToUInt16((int)(versionStringData.major * (uint)100 + versionStringData.minor)));
+							// fv becomes major*100+minor, for example 3.41 -> 341. For older bytes the
+							// hex digits get a trailing "0" added, so 0x34 -> "340" -> 340.
+							ushort fv = readHartByteArr[6];
+							if (fv >= 0x40)
+							{
+								VersionStringData versionStringData = new VersionStringData();
+								retStatus = ComRecvVersionString(ref versionStringData);
+								fv = (Convert.ToUInt16((int)(versionStringData.major * (uint)100 + versionStringData.minor)));
+							}
+							else { fv = (Convert.ToUInt16(Convert.ToString(fv, 16) + "0")); }
+
+							MainForm.setFirmwareVersion(fv);
+
+							if ((retStatus == 0) || (retStatus <= -0x10000))
+							{
+								retStatus = ComRecvDevParSet(0x82, 145, null, out readHartByteArr);
+							}
 						}
-						else { fv = (Convert.ToUInt16(Convert.ToString(fv, 16) + "0")); }
-
-						MainForm.setFirmwareVersion(fv);
-
-						retStatus = ComRecvDevParSet(0x82, 145, null, out readHartByteArr);
 						if ((retStatus == 0) || (retStatus <= -0x10000))
 						{
 							// Only the 24- and 28-byte layouts are accepted, and both keep the CRC
@@ -658,6 +670,7 @@ namespace ZeitrelaisKonfigurator
 						if (_devParSet.T1Val == 0 && _devParSet.T2Val == 0 && _devParSet.OpMode == 12)
 						{
 							MessageBox.Show("Configuration Error: t1 and t2 both 0. One or both constants need a value > 0", this.Text, MessageBoxButtons.OK, MessageBoxIcon.Information);
+							downloadOkBTN_Click_ThreadSafe(null, null);
 							return;
 						}
 						byte[] readHartByteArr = null;
@@ -674,26 +687,31 @@ namespace ZeitrelaisKonfigurator
 							}
 
 							retStatus = ComTransactionDeviceData(0x82, 0, null, out readHartByteArr);
-							ushort fv = readHartByteArr[6];
-							if (fv >= 0x40)
+							// Nothing is written when command 0 or the version query fails.
+							if ((retStatus == 0) || (retStatus <= -0x10000))
 							{
-								VersionStringData versionStringData = new VersionStringData();
-								ComRecvVersionString(ref versionStringData);
-								fv = Convert.ToUInt16(versionStringData.major * 100 + versionStringData.minor);
-							}
-							else { fv = Convert.ToUInt16(Convert.ToString(fv, 16) + "0"); }
-							MainForm.setFirmwareVersion(fv);
+								ushort fv = readHartByteArr[6];
+								if (fv >= 0x40)
+								{
+									VersionStringData versionStringData = new VersionStringData();
+									retStatus = ComRecvVersionString(ref versionStringData);
+									fv = Convert.ToUInt16(versionStringData.major * 100 + versionStringData.minor);
+								}
+								else { fv = Convert.ToUInt16(Convert.ToString(fv, 16) + "0"); }
+								MainForm.setFirmwareVersion(fv);
 
-							// Older firmware combined with a newer template has its features
-							// checked, and any that firmware cannot handle block the write.
-							if ((MainForm.getFirmwareVersion() <= 340) && (MainForm.getLtrTemplateVersion() >= 40))
-							{
-								errString = checkConfigCompatibility(fv);
-							}
+								// Older firmware combined with a newer template has its features
+								// checked, and any that firmware cannot handle block the write; a
+								// product variant mismatch found before stays the error.
+								if ((errString == string.Empty) && (MainForm.getFirmwareVersion() <= 340) && (MainForm.getLtrTemplateVersion() >= 40))
+								{
+									errString = checkConfigCompatibility(fv);
+								}
 
-							if (errString == string.Empty)
-							{
-								retStatus = ComSendDevParSet();
+								if ((errString == string.Empty) && ((retStatus == 0) || (retStatus <= -0x10000)))
+								{
+									retStatus = ComSendDevParSet();
+								}
 							}
 
 						}

@@ -453,9 +453,9 @@ namespace ZeitrelaisKonfigurator
 				case ProtPartsEnum.parity:
 					_parity = b;
 					protPartIdx = 0x00;
-					// After a frame the state returns to preamble, not waitsync, so the caller
-					// keeps state and indexes between frames.
-					hartProtState = ProtPartsEnum.preamble;
+					// After a frame the state returns to waitsync, so a next frame the caller feeds
+					// with the kept state starts with a cleared running XOR.
+					hartProtState = ProtPartsEnum.waitsync;
 					// The running XOR covers start byte, address, command, byte count, status and
 					// data, the same span the sender's LRC covers, so equal values mean no error;
 					// a mismatch gives -13.

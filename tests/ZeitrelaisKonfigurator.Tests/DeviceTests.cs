@@ -1,6 +1,9 @@
 using System;
 using System.Collections.Generic;
+using System.IO.Ports;
 using System.Linq;
+using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
@@ -35,13 +38,13 @@ namespace ZeitrelaisKonfigurator.Tests
         /// <summary>
         /// Opens the dialog from the menu, picks the relay's port (as chosen in an earlier dialog),
         /// presses its button, answers the result and closes it; returns the messages shown and the
-        /// result box of Device Info and Device CRC.
+        /// result box of Device Info and Device CRC. fill, where given, sees each dialog first.
         /// </summary>
-        List<string> RunDialog(string menuItem, string button, out string result, int portIndex)
+        List<string> RunDialog(string menuItem, string button, out string result, int portIndex, Action<Form> fill = null)
         {
             typeof(MainForm).GetField("_selComPortIdx", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(_mainForm, portIndex);
             string text = null;
-            Timer resultReader = new Timer();
+            System.Windows.Forms.Timer resultReader = new System.Windows.Forms.Timer();
             resultReader.Interval = 20;
             resultReader.Tick += (s, e) =>
             {
@@ -52,7 +55,7 @@ namespace ZeitrelaisKonfigurator.Tests
                 }
             };
             resultReader.Start();
-            List<string> shown = Ui.Answer(() => Ui.Click(_mainForm, menuItem), null, button, "OK", "Close");
+            List<string> shown = Ui.Answer(() => Ui.Click(_mainForm, menuItem), fill, button, "OK", "Close");
             resultReader.Stop();
             result = text;
             return shown;
@@ -158,12 +161,17 @@ namespace ZeitrelaisKonfigurator.Tests
             }
         }
 
-        [Fact]
-        public void ADifferentProductVariantAbortsTheDownload()
+        [Theory]
+        [InlineData("3.41")]
+        [InlineData("3.40")]
+        public void ADifferentProductVariantAbortsTheDownload(string firmware)
         {
-            using (Relay relay = new Relay("3.41", 0))
+            using (Relay relay = new Relay(firmware, 0))
             {
                 DocumentTests.EditValues(_mainForm);
+                // nothing that an older relay refuses
+                Ui.Get<ComboBox>(_mainForm, "t4UnitCB").SelectedIndex = (int)en_timeUnits.zero;
+                Ui.Get<CheckBox>(_mainForm, "ChannelSyncCB").Checked = false;
                 List<string> shown = RunDialog("downloadToolStripMenuItem", Download);
                 Assert.Equal("The Product Variant doesn't match, Download aborted!", shown[1]);
                 Assert.DoesNotContain(relay.Log, l => l.StartsWith("got: 82 CA 06 00 00 00 90"));
@@ -213,16 +221,90 @@ namespace ZeitrelaisKonfigurator.Tests
         }
 
         [Theory]
-        [InlineData("downloadToolStripMenuItem", Download)]
-        [InlineData("deviceInfoToolStripMenuItem", "Read Info")]
-        [InlineData("deviceCRCToolStripMenuItem", "Read CRC")]
-        public void APortWhereNothingAnswersFailsTheTransmission(string menuItem, string button)
+        [InlineData("downloadToolStripMenuItem", Download, 0)]
+        [InlineData("downloadToolStripMenuItem", Download, 1)]
+        [InlineData("uploadToolStripMenuItem", Upload, 0)]
+        [InlineData("deviceInfoToolStripMenuItem", "Read Info", 0)]
+        [InlineData("deviceCRCToolStripMenuItem", "Read CRC", 0)]
+        public void APortWhereNothingAnswersFailsTheTransmission(string menuItem, string button, int answered)
         {
-            using (Relay silent = new Relay(null, 0))
+            // a silent port, or a relay that answers the first request (14 bytes) and then no more
+            using (Relay silent = answered == 0 ? new Relay(null, 0) : new Relay("3.41", 1, 14 * answered))
             {
                 DocumentTests.EditValues(_mainForm);
                 List<string> shown = RunDialog(menuItem, button);
                 Assert.StartsWith("Transmission failed!\rReceive-Error", shown[1]);
+            }
+        }
+
+        [Fact]
+        public void AUartErrorFailsOnlyItsOwnTransaction()
+        {
+            using (Relay preamble = new Relay(Relay.PreambleOnly, 0))
+            {
+                bool started = false;
+                bool released = false;
+                string result;
+                List<string> shown = RunDialog("deviceCRCToolStripMenuItem", "Read CRC", out result, Relay.PortIndex, dialog =>
+                {
+                    DownloadUploadForm form = dialog as DownloadUploadForm;
+                    if (form == null || started)
+                    {
+                        return;
+                    }
+                    started = true;
+                    Thread port = new Thread(() =>
+                    {
+                        // the port reports a framing error as soon as it is open, while the reply to
+                        // command 0 is read
+                        ComPort comPort;
+                        while ((comPort = Ui.Get<ComPort>(form, "_comPort")) == null || !Ui.Get<SerialPort>(comPort, "_serialPort").IsOpen)
+                        {
+                            Thread.Yield();
+                        }
+                        object frameError = Activator.CreateInstance(typeof(SerialErrorReceivedEventArgs), BindingFlags.Instance | BindingFlags.NonPublic, null, new object[] { SerialError.Frame }, null);
+                        typeof(ComPort).GetMethod("SerialPort_ErrorReceived", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(comPort, new object[] { null, frameError });
+                        // a transaction still waiting after 10 s is released as timed out, so that the
+                        // test fails instead of hanging
+                        for (int i = 0; i < 100 && Ui.Get<ComPort>(form, "_comPort") != null; i++)
+                        {
+                            Thread.Sleep(100);
+                        }
+                        if (Ui.Get<ComPort>(form, "_comPort") != null)
+                        {
+                            released = true;
+                            typeof(DownloadUploadForm).GetField("_recvProtStatus", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(form, -1);
+                            Ui.Get<AutoResetEvent>(form, "_comRecvFinishedMutex").Set();
+                        }
+                    });
+                    port.IsBackground = true;
+                    port.Start();
+                });
+                // the receive thread outlives the error: it reads for command 145, which gets only
+                // preamble bytes
+                Assert.False(released);
+                Assert.StartsWith("Transmission failed!\rProt-Error", shown[1]);
+                Assert.Equal("CRC = error", result);
+            }
+        }
+
+        [Fact]
+        public void TwoFramesReadWithTheKeptStateAreBothValid()
+        {
+            HartProt reader = new HartProt(0, 0, 0, 0);
+            HartProt.ProtPartsEnum state = HartProt.ProtPartsEnum.waitsync;
+            int index = 0;
+            int partIndex = 0;
+            foreach (byte[] data in new[] { new byte[] { 0, 0, 3, 41 }, new byte[] { 0, 0, 1 } })
+            {
+                bool complete = false;
+                foreach (byte b in new HartProt(0x86, 150, 0xCA, 6).MakeProtStream(150, data))
+                {
+                    complete = reader.RecvProtStream(b, ref state, ref index, ref partIndex);
+                }
+                Assert.True(complete);
+                Assert.Equal(0, reader.RecvStatus);
+                Assert.Equal(data.Skip(2).ToArray(), reader.Data);
             }
         }
     }

@@ -41,11 +41,18 @@ namespace ZeitrelaisKonfigurator.Tests
                         // pressed after this tick, so that the dialogs the press opens get answered too
                         dialog.BeginInvoke((MethodInvoker)(() =>
                         {
-                            button.PerformClick();
-                            if (!dialog.IsDisposed && dialog.Visible && dialog.DialogResult == DialogResult.None)
+                            try
                             {
-                                // still open, e.g. after Download: the next answer is for it again
-                                answered.Remove(dialog);
+                                button.PerformClick();
+                            }
+                            finally
+                            {
+                                if (!dialog.IsDisposed && dialog.Visible && dialog.DialogResult == DialogResult.None)
+                                {
+                                    // still open, e.g. after Download or after the press threw: the next
+                                    // answer is for it again
+                                    answered.Remove(dialog);
+                                }
                             }
                         }));
                     }
@@ -83,7 +90,7 @@ namespace ZeitrelaisKonfigurator.Tests
             };
         }
 
-        static IEnumerable<Control> All(Control parent)
+        public static IEnumerable<Control> All(Control parent)
         {
             return parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c)));
         }
