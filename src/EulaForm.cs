@@ -59,6 +59,7 @@ namespace ZeitrelaisKonfigurator
 			// read text resource
 			StreamReader eulaReader = new StreamReader(Assembly.GetExecutingAssembly().GetManifestResourceStream("ZeitrelaisKonfigurator.Eula.txt"));
 			string textEuleStr = eulaReader.ReadToEnd();
+			eulaReader.Close();
 			// Every "####" placeholder in the licence text is replaced with a fixed date string.
 			infoTB.Text = textEuleStr.Replace("####", "2022-02-16");
 			// Clears the selection so the whole text is not shown highlighted when the form opens.

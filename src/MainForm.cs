@@ -1082,10 +1082,11 @@ namespace ZeitrelaisKonfigurator
             // The name must match the embedded resource. A missing resource gives a null stream,
             // and the StreamReader constructor then throws; SaveDocument catches this and shows
             // the message.
-            StreamReader sr = new StreamReader( asm.GetManifestResourceStream( ltrName ) );
-            StreamWriter sw = fi.CreateText();
-            sw.Write( sr.ReadToEnd() );
-            sw.Close();
+            using ( StreamReader sr = new StreamReader( asm.GetManifestResourceStream( ltrName ) ) )
+            using ( StreamWriter sw = fi.CreateText() )
+            {
+                sw.Write( sr.ReadToEnd() );
+            }
         }
         //**************************************************
         // tries to open the xml file
@@ -1446,8 +1447,8 @@ namespace ZeitrelaisKonfigurator
             if ( drPD == DialogResult.OK )
             {
                 System.Drawing.Printing.PrinterSettings ps = printDialog1.PrinterSettings;
-                // Prints _devParSet as it stands; unlike the preview, control values are not
-                // copied into it first.
+                // As for the preview, the values in the controls are copied into _devParSet first.
+                GetInputValues();
                 printDialog1.Document = new PrintClass( this, _devParSet, ps );
                 printDialog1.PrinterSettings = ps;
                 printDialog1.Document.PrinterSettings = ps;

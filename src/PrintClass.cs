@@ -148,6 +148,9 @@ namespace ZeitrelaisKonfigurator {
 
       pt0 = new Point(_pageWidth - x, pt.Y);
       g.DrawLine(pen, pt, pt0);
+      pen1.Dispose();
+      pen.Dispose();
+      brush.Dispose();
 
       // True means rows remain for another call.
       if (rowIdx >= values.Length) {
@@ -175,7 +178,7 @@ namespace ZeitrelaisKonfigurator {
       size = g.MeasureString(text, _printFont4);
       point = new Point(e.PageBounds.Width - (int)size.Width - _rRand - 4, _oRand);
 
-      DrawString(g, text, _printFont4, new SolidBrush(Color.Black), point);
+      DrawString(g, text, _printFont4, Brushes.Black, point);
 
       ResourceManager rm = new ResourceManager("ZeitrelaisKonfigurator.Properties.Resources", Assembly.GetExecutingAssembly());
       Image logo = (Image)rm.GetObject("Transportation_Logo");
@@ -194,7 +197,7 @@ namespace ZeitrelaisKonfigurator {
       // The title is placed halfway down the logo's height.
       point = new Point(_lRand, _oRand + logo.Height / 2);
 
-      DrawString(g, text, _printFont1, new SolidBrush(Color.Black), point);
+      DrawString(g, text, _printFont1, Brushes.Black, point);
 
       point.X = _lRand;
       // The other half of the logo height keeps the next block below the logo.
@@ -203,12 +206,12 @@ namespace ZeitrelaisKonfigurator {
       text = "Pathname:";
 
       size = g.MeasureString("M", _printFont2);
-      DrawString(g, text, _printFont2, new SolidBrush(Color.Black), point);
+      DrawString(g, text, _printFont2, Brushes.Black, point);
 
       point.Y += (int)(1.2 * size.Height);
       text = ((_mainForm.OpenedPathName == null) || _mainForm.OpenedPathName.Length == 0) ? "<none>" : _mainForm.OpenedPathName;
 
-      DrawString(g, text, _printFont4, new SolidBrush(Color.Black), point);
+      DrawString(g, text, _printFont4, Brushes.Black, point);
       point.Y += (int)size.Height;
 
 
@@ -220,12 +223,12 @@ namespace ZeitrelaisKonfigurator {
       text = "Global Note:";
 
       size = g.MeasureString("M", _printFont2);
-      DrawString(g, text, _printFont2, new SolidBrush(Color.Black), point);
+      DrawString(g, text, _printFont2, Brushes.Black, point);
 
       point.Y += (int)(1.2 * size.Height);
       text = _mainForm.GlobalNote;
 
-      DrawString(g, text, _printFont4, new SolidBrush(Color.Black), point);
+      DrawString(g, text, _printFont4, Brushes.Black, point);
       size = g.MeasureString(text, _printFont4);
       point.Y += (int)size.Height;
 
@@ -238,7 +241,7 @@ namespace ZeitrelaisKonfigurator {
       text = "Device Parameter Set CRC:";
 
       size = g.MeasureString(text, _printFont2);
-      DrawString(g, text, _printFont2, new SolidBrush(Color.Black), point);
+      DrawString(g, text, _printFont2, Brushes.Black, point);
 
       point.X = _lRand;
       point.Y += (int)(1.2 * size.Height);
@@ -246,7 +249,7 @@ namespace ZeitrelaisKonfigurator {
       if (text == null || text.Length == 0) {
         text = "<Device Parameter Set not saved or retrievable>";
       }
-      DrawString(g, text, _printFont4, new SolidBrush(Color.Black), point);
+      DrawString(g, text, _printFont4, Brushes.Black, point);
       point.Y += (int)(size.Height);
 
 
@@ -259,7 +262,7 @@ namespace ZeitrelaisKonfigurator {
       text = "Device Parameter Set:";
 
       size = g.MeasureString(text, _printFont2);
-      DrawString(g, text, _printFont2, new SolidBrush(Color.Black), point);
+      DrawString(g, text, _printFont2, Brushes.Black, point);
 
       point.X = _lRand;
       point.Y += (int)(1.2 * size.Height);
@@ -269,6 +272,7 @@ namespace ZeitrelaisKonfigurator {
       int valIdx = 0;
       // Starting at 0 draws the title row first.
       DrawTable(e, point.X, point.Y, headers, _printFont3, values, "---", _printFont4, ref valIdx);
+      logo.Dispose();
     }
 
     protected override void OnBeginPrint(System.Drawing.Printing.PrintEventArgs e) {
@@ -311,10 +315,10 @@ namespace ZeitrelaisKonfigurator {
       do {
         _pageNum++;
 
-        // AllPages draws every page; Selection draws only FromPage..ToPage; any other range draws
+        // AllPages draws every page; SomePages draws only FromPage..ToPage; any other range draws
         // nothing.
         _doDrawPage = (PrinterSettings.PrintRange == System.Drawing.Printing.PrintRange.AllPages) ||
-          ((PrinterSettings.PrintRange == System.Drawing.Printing.PrintRange.Selection) &&
+          ((PrinterSettings.PrintRange == System.Drawing.Printing.PrintRange.SomePages) &&
             _pageNum >= PrinterSettings.FromPage && _pageNum <= PrinterSettings.ToPage
           ) ? true : false;
 

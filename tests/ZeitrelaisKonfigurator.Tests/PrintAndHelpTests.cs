@@ -50,19 +50,37 @@ namespace ZeitrelaisKonfigurator.Tests
             Assert.Equal("25000", rows.Single(r => r[0] == "Diagnostic Delay at Startup [ms]")[1]);
         }
 
-        [Fact]
-        public void PrintWritesThePageToThePrinter()
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)]
+        public void PrintWritesThePageWithTheEditedValuesToThePrinter(bool pageOneToOne)
         {
             string pdfDir = Path.Combine(Environment.GetEnvironmentVariable("HOME"), "PDF");
             int before = Directory.Exists(pdfDir) ? Directory.GetFiles(pdfDir).Length : 0;
             DocumentTests.EditValues(_mainForm);
-            var shown = Ui.Answer(() => Ui.Click(_mainForm, "printToolStripMenuItem"), null, "OK");
+            var shown = Ui.Answer(() => Ui.Click(_mainForm, "printToolStripMenuItem"), dialog =>
+            {
+                if (pageOneToOne)
+                {
+                    // the dialog's "Pages" range, from 1 to 1
+                    Ui.All(dialog).OfType<RadioButton>().Single(r => r.Text.Replace("&", "") == "Pages").Checked = true;
+                    foreach (TextBox page in Ui.All(dialog).OfType<TextBox>().Where(t => t.GetType() == typeof(TextBox)))
+                    {
+                        page.Text = "1";
+                    }
+                }
+            }, "OK");
             Assert.Single(shown);
             for (int i = 0; i < 100 && !(Directory.Exists(pdfDir) && Directory.GetFiles(pdfDir).Length > before); i++)
             {
                 System.Threading.Thread.Sleep(100);
             }
-            Assert.True(Directory.GetFiles(pdfDir).Length > before);
+            string pdf = new DirectoryInfo(pdfDir).GetFiles().OrderBy(f => f.LastWriteTime).Last().FullName;
+            System.Diagnostics.Process pdfToText = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("pdftotext", "\"" + pdf + "\" -") { UseShellExecute = false, RedirectStandardOutput = true });
+            string text = pdfToText.StandardOutput.ReadToEnd();
+            pdfToText.WaitForExit();
+            Assert.Contains("Device Parameter Set:", text);
+            Assert.Contains("86400", text);
         }
 
         [Fact]
