@@ -131,18 +131,18 @@ namespace ZeitrelaisKonfigurator
 				Height += delta;
 
 				// extra controls
-				GroupBox resultGBoX = new GroupBox();
-				resultGBoX.Location = new Point(serIfGB.Location.X, downloadUploadCloseBTN.Location.Y + downloadUploadCloseBTN.Size.Height + 12);
-				resultGBoX.Size = new Size(serIfGB.Size.Width, delta - 12);
-				resultGBoX.Text = "Result";
-				Controls.Add(resultGBoX);
+				GroupBox resultGB = new GroupBox();
+				resultGB.Location = new Point(serIfGB.Location.X, downloadUploadCloseBTN.Location.Y + downloadUploadCloseBTN.Size.Height + 12);
+				resultGB.Size = new Size(serIfGB.Size.Width, delta - 12);
+				resultGB.Text = "Result";
+				Controls.Add(resultGB);
 
 				_resultTB = new TextBox();
 				_resultTB.ReadOnly = true;
 				_resultTB.Multiline = !_isReadCRC;
 				_resultTB.Location = new Point(16, 18);
-				_resultTB.Size = new Size(resultGBoX.Size.Width - 32, resultGBoX.Size.Height - 36);
-				resultGBoX.Controls.Add(_resultTB);
+				_resultTB.Size = new Size(resultGB.Size.Width - 32, resultGB.Size.Height - 36);
+				resultGB.Controls.Add(_resultTB);
 			}
 		}
 
@@ -399,14 +399,14 @@ namespace ZeitrelaisKonfigurator
 
 					// protocol state machine
 					HartProt.ProtPartsEnum protState = HartProt.ProtPartsEnum.waitsync;
-					int nextReadCnt = 0;
-					int prot_remaining_bytes = 0;
+					int protIdx = 0;
+					int protPartIdx = 0;
 					hartProt.RecvStatus = 0;
 					Boolean frameComplete = false;
 					do
 					{
 						byte dataByte = (byte)_comPort.ReadByte();
-						frameComplete = hartProt.RecvProtStream(dataByte, ref protState, ref nextReadCnt, ref prot_remaining_bytes);
+						frameComplete = hartProt.RecvProtStream(dataByte, ref protState, ref protIdx, ref protPartIdx);
 					} while (!frameComplete);
 
 					// A receive-side status wins over the status carried in the frame.
@@ -648,7 +648,7 @@ namespace ZeitrelaisKonfigurator
 								_mainForm.ShowInputValues(true, -1);
 								if (MainForm.getFirmwareVersion() <= 340)
 								{
-									_mainForm.disableNonRelvantParametrs();
+									_mainForm.disableNonRelevantParameters();
 									MessageBox.Show("You have read the parameter set from an older device. The incompatible parameters are deactivated.", this.Text, MessageBoxButtons.OK, MessageBoxIcon.Information);
 								}
 								_mainForm.Enabled = mainFormEnabled;

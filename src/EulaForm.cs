@@ -58,10 +58,10 @@ namespace ZeitrelaisKonfigurator
 
 			// read text resource
 			StreamReader eulaReader = new StreamReader(Assembly.GetExecutingAssembly().GetManifestResourceStream("ZeitrelaisKonfigurator.Eula.txt"));
-			string textEuleStr = eulaReader.ReadToEnd();
+			string eulaText = eulaReader.ReadToEnd();
 			eulaReader.Close();
 			// Every "####" placeholder in the licence text is replaced with a fixed date string.
-			infoTB.Text = textEuleStr.Replace("####", "2022-02-16");
+			infoTB.Text = eulaText.Replace("####", "2022-02-16");
 			// Clears the selection so the whole text is not shown highlighted when the form opens.
 			infoTB.Select(0, 0);
 		}

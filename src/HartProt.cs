@@ -266,10 +266,10 @@ namespace ZeitrelaisKonfigurator
 			}
 
 			// calculate crc
-			byte[] protocolWithogCrc = new byte[i - _preamble.Length];
-			Array.Copy(protocolStream, _preamble.Length, protocolWithogCrc, 0, protocolWithogCrc.Length);
+			byte[] protocolWithoutCrc = new byte[i - _preamble.Length];
+			Array.Copy(protocolStream, _preamble.Length, protocolWithoutCrc, 0, protocolWithoutCrc.Length);
 
-			protocolStream[i] = CalculateLRC(protocolWithogCrc, protocolWithogCrc.Length);
+			protocolStream[i] = CalculateLRC(protocolWithoutCrc, protocolWithoutCrc.Length);
 
 			// Total frame length including the checksum byte, equal to the array length.
 			_protLen = i + 1;

@@ -518,16 +518,16 @@ namespace ZeitrelaisKonfigurator
             // Splits the stored OpMode into the mode index and the cold-start flag, e.g. 68 ->
             // mode 4 with the flag active.
             sbyte opMode = 0;
-            bool egde42From33 = false;
+            bool coldStartEdgeDetection = false;
             if ( devParSet.OpMode >= 64 )
             {
                 opMode = ( sbyte )( devParSet.OpMode - 64 );
-                egde42From33 = true;
+                coldStartEdgeDetection = true;
             }
             else
             {
                 opMode = devParSet.OpMode;
-                egde42From33 = false;
+                coldStartEdgeDetection = false;
             }
 
             // One {key, value} row per parameter. A time value is printed only if its unit is set
@@ -538,7 +538,7 @@ namespace ZeitrelaisKonfigurator
             String[][] keyValueStr = new String[][]
             {
                 new String[] { "Operating Mode",                devParSet.OpMode >= 0 ? opModeCB.Items[opMode].ToString() : String.Empty },
-                new String[] { "Cold Start Edge Detection",     egde42From33 ? "active" : "inactive" },
+                new String[] { "Cold Start Edge Detection",     coldStartEdgeDetection ? "active" : "inactive" },
                 new String[] { "Version",                       devParSet.MajorVersion.ToString() + "."+ devParSet.MinorVersion.ToString("D2") },
                 new String[] { "t1 Unit",                       devParSet.T1Unit >= 0 && opMode >= 0 && txEnable[opMode][0] ? t1UnitCB.Items[devParSet.T1Unit].ToString() : String.Empty},
                 new String[] { "t1 Value [t1 Unit]",            devParSet.T1Unit >= 0 && opMode >= 0 && txEnable[opMode][0] ? devParSet.T1Val.ToString() : String.Empty },
@@ -976,7 +976,7 @@ namespace ZeitrelaisKonfigurator
             ToolStripMenuItem teMenu = ( ToolStripMenuItem )editMenu;
             teMenu.DropDownItems["versionToolStripMenuItem"].Enabled = _editMode;
         }
-        public void disableNonRelvantParametrs()
+        public void disableNonRelevantParameters()
         {
             // time values for selcted operating mode
             if ( opModeCB.SelectedIndex >= 0 )
