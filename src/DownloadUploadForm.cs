@@ -67,8 +67,8 @@ namespace ZeitrelaisKonfigurator
 
 		public DownloadUploadForm(MainForm mainForm, String caption, String buttonText, int selComPortIdx, bool isUpload, DevParSet devParSet)
 		{
-			// With 24 and 28 this gives 4, the same as the CRC offset ComSendDevParSet uses for
-			// newer firmware.
+			// With 24 and 28 this gives 4; for newer firmware ComSendDevParSet writes the CRC that
+			// many bytes before the last one.
 			_OldNewHartLengthDiff = _NewLengthHartTelegram - _OldLengthHartTelegram;
 			_mainForm = mainForm;
 			_devParSet = devParSet;
@@ -310,21 +310,20 @@ namespace ZeitrelaisKonfigurator
 			// this branch.
 			if (MainForm.getFirmwareVersion() > 340)        // All new firmware BUT version 3.40
 			{
-				int _crcPosaddition = 4;
 				if (MainForm.getLtrTemplateVersion() >= 40)
 				{
 					sendDataArr = _devParSet.MakeDevDataStream(MainForm.getFirmwareVersion(), false, version);
 
-					// Here the CRC is written 4 bytes before the end, although Crc8Calc is still
+					// Here the CRC is written 4 bytes before the last one, although Crc8Calc is still
 					// given Length - 1 bytes.
-					sendDataArr[sendDataArr.Length - 1 - _crcPosaddition] = DevParSet.Crc8Calc(sendDataArr, sendDataArr.Length - 1);
+					sendDataArr[sendDataArr.Length - 1 - _OldNewHartLengthDiff] = DevParSet.Crc8Calc(sendDataArr, sendDataArr.Length - 1);
 				}
 				else
 				{
 					// For templates older than 40, a dummy data set is written first and its reply
 					// is ignored; then the real stream follows with its CRC in the last byte.
 					sendDataArr = _devParSet.MakeDummyDevDataStream();
-					sendDataArr[sendDataArr.Length - 1 - _crcPosaddition] = DevParSet.Crc8Calc(sendDataArr, sendDataArr.Length - 1);
+					sendDataArr[sendDataArr.Length - 1 - _OldNewHartLengthDiff] = DevParSet.Crc8Calc(sendDataArr, sendDataArr.Length - 1);
 					byte[] dummyRecvDataArr;
 					ComTransactionDeviceData(0x82, 144, sendDataArr, out dummyRecvDataArr);
 
@@ -619,9 +618,9 @@ namespace ZeitrelaisKonfigurator
 							{
 								VersionStringData versionStringData = new VersionStringData();
 								retStatus = ComRecvVersionString(ref versionStringData);
-								fv = (Convert.ToUInt16((int)(versionStringData.major * (uint)100 + versionStringData.minor)));
+								fv = Convert.ToUInt16(versionStringData.major * 100 + versionStringData.minor);
 							}
-							else { fv = (Convert.ToUInt16(Convert.ToString(fv, 16) + "0")); }
+							else { fv = Convert.ToUInt16(Convert.ToString(fv, 16) + "0"); }
 
 							MainForm.setFirmwareVersion(fv);
 

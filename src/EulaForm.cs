@@ -34,7 +34,6 @@ namespace ZeitrelaisKonfigurator
 			this.Text = "EULA - " + caption;
 
 			// add ctrols for "fake" sunken border
-			Control.ControlCollection cc = this.Controls;
 			// forthe sunken effect
 			_sunkenLabel = new Label();
 			_sunkenLabel.Name = "sunkenLabel";
@@ -45,7 +44,7 @@ namespace ZeitrelaisKonfigurator
 			_sunkenLabel.Size = new Size(infoTB.Size.Width, infoTB.Size.Height);
 			_sunkenLabel.Location = new Point(infoTB.Location.X, infoTB.Location.Y);
 			_sunkenLabel.Visible = infoTB.Enabled;		// for disabled affect
-			cc.Add(_sunkenLabel);
+			Controls.Add(_sunkenLabel);
 			infoTB.Size = new Size(infoTB.Size.Width - 2, infoTB.Size.Height - 2);
 			infoTB.Location = new Point(infoTB.Location.X + 1, infoTB.Location.Y + 1);
 			infoTB.BorderStyle = BorderStyle.None;

@@ -123,7 +123,7 @@ namespace ZeitrelaisKonfigurator
 			{
 				// Status bytes read big-endian, e.g. 0x01 0x02 gives 258, reported as -(0x10000 +
 				// 258) = -65794; zero stays 0.
-				Int32 status = (int)(_protStatus[0] << 8) + _protStatus[1];
+				Int32 status = (_protStatus[0] << 8) + _protStatus[1];
 				if (status == 0) return 0;
 				else return -(hartProtStatusOffset + status);
 			}

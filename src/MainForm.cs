@@ -339,7 +339,7 @@ namespace ZeitrelaisKonfigurator
                 diagOutCB.SelectedIndex = -1;
             }
             // diagnostic delay (set to minimum if value is out of range)
-            decimal startupDelay = ( decimal )( 100 * _devParSet.DiagDelayStartup );
+            decimal startupDelay = 100 * _devParSet.DiagDelayStartup;
             startupDelayUD.Value = ( startupDelay >= startupDelayUD.Minimum && startupDelay <= startupDelayUD.Maximum ) ? startupDelay : startupDelayUD.Minimum;
             //voltage monitoring
             monitoringCB.Checked = _devParSet.VoltageMonOn;
@@ -356,9 +356,9 @@ namespace ZeitrelaisKonfigurator
             }
             // Underload and overload are stored in units of 100 mA, e.g. 5 -> 500 mA. Element [1]
             // of each pair holds the limit, and element [0] holds the channel.
-            decimal setValIL = ( decimal )( 100 * _devParSet.CurrentMonChannelAndUL[1] );
+            decimal setValIL = 100 * _devParSet.CurrentMonChannelAndUL[1];
             unterLastUD.Value = ( setValIL >= unterLastUD.Minimum && setValIL <= unterLastUD.Maximum ) ? setValIL : unterLastUD.Minimum;
-            decimal setValOL = ( decimal )( 100 * _devParSet.CurrentMonChannelAndOL[1] );
+            decimal setValOL = 100 * _devParSet.CurrentMonChannelAndOL[1];
             ueberLastUD.Value = ( setValOL >= ueberLastUD.Minimum && setValOL <= ueberLastUD.Maximum ) ? setValOL : ueberLastUD.Minimum;
 
             //Read checkbox value deact SW OL Detection
@@ -437,16 +437,16 @@ namespace ZeitrelaisKonfigurator
             // The spinner shows milliseconds, but the parameter set stores units of 100 ms, e.g.
             // 2500 ms -> 25. The byte cast drops any fraction. With the designer range 200..25000
             // the result stays within 2..250.
-            decimal startupDelay = ( decimal )startupDelayUD.Value / ( decimal )100;
+            decimal startupDelay = startupDelayUD.Value / 100;
             _devParSet.DiagDelayStartup = ( byte )startupDelay;
             _devParSet.VoltageMonOn = monitoringCB.Checked;
             _devParSet.VoltageThreshold = ( byte )thresholdUD.Value;
-            decimal uL = ( decimal )unterLastUD.Value / ( decimal )100;
+            decimal uL = unterLastUD.Value / 100;
             _devParSet.CurrentMonUL = ( byte )uL;
             // If no channel is selected, (byte)-1 yields 255 in the default unchecked context. The
             // channel byte goes into both the underload pair and the overload pair.
             _devParSet.CurrentMonChannelAndUL = new byte[] { ( byte )channelCB.SelectedIndex, ( byte )uL };
-            decimal oL = ( decimal )ueberLastUD.Value / ( decimal )100;
+            decimal oL = ueberLastUD.Value / 100;
             _devParSet.CurrentMonOL = ( byte )oL;
             _devParSet.CurrentMonChannelAndOL = new byte[] { ( byte )channelCB.SelectedIndex, ( byte )oL };
         }
@@ -494,13 +494,13 @@ namespace ZeitrelaisKonfigurator
             // code used by GetInputValues.
             _devParSet.ProdVar = ( sbyte )prodVarCB.SelectedIndex;
             _devParSet.DiagOut = ( sbyte )diagOutCB.SelectedIndex;
-            decimal startupDelay = ( decimal )startupDelayUD.Value / ( decimal )100;
+            decimal startupDelay = startupDelayUD.Value / 100;
             _devParSet.DiagDelayStartup = ( byte )startupDelay;
             _devParSet.VoltageMonOn = monitoringCB.Checked;
             _devParSet.VoltageThreshold = ( byte )thresholdUD.Value;
-            decimal uL = ( decimal )unterLastUD.Value / ( decimal )100;
+            decimal uL = unterLastUD.Value / 100;
             _devParSet.CurrentMonUL = ( byte )uL;
-            decimal oL = ( decimal )ueberLastUD.Value / ( decimal )100;
+            decimal oL = ueberLastUD.Value / 100;
             _devParSet.CurrentMonOL = ( byte )oL;
             _devParSet.CurrentMonChannelAndUL = new byte[] { ( byte )channelCB.SelectedIndex, ( byte )uL };
             _devParSet.CurrentMonChannelAndOL = new byte[] { ( byte )channelCB.SelectedIndex, ( byte )oL };
@@ -1187,7 +1187,7 @@ namespace ZeitrelaisKonfigurator
                 Text = _formTitleBase + "  " + Path.GetFileName( _openedPathName ) + " [" + _openedPathName + "]";
             }
             // The CRC box shows the checksum computed for the data just saved.
-            ShowXmlFileCRC( ( int )_xmlFile.KonfData.devParSet.CheckSum );
+            ShowXmlFileCRC( _xmlFile.KonfData.devParSet.CheckSum );
             _devParSet.Modified = false;
         }
         private void AskForSaveDocument()
@@ -1274,7 +1274,7 @@ namespace ZeitrelaisKonfigurator
             // shows it with write-back disabled.
             _devParSet.Copy( _xmlFile.KonfData.devParSet, false );
             globalNoteTB.Text = _xmlFile.KonfData.globalNote;
-            ShowInputValues( true, ( int )_xmlFile.KonfData.devParSet.CheckSum );
+            ShowInputValues( true, _xmlFile.KonfData.devParSet.CheckSum );
             // Only the template version string "2.0" selects the old format. Anything else is
             // treated as 4.0, and this decides how a later Save writes the file.
             if ( _xmlFile.XmlTemplateVersion == "2.0" )
@@ -1400,7 +1400,7 @@ namespace ZeitrelaisKonfigurator
         {
             try
             {
-                String fn = Application.StartupPath.ToString();
+                String fn = Application.StartupPath;
                 fn = fn + @"\TimeRelayConfigurator.chm";
                 // Looks for the help file next to the executable.
                 if ( System.IO.File.Exists( fn ) )
