@@ -32,7 +32,7 @@ namespace ZeitrelaisKonfigurator
 		/// </summary>
 		public static int _OldLengthHartTelegram = 24;
 		public static int _NewLengthHartTelegram = 28;
-		public int _positionCRC = 23;
+		public int _positionCRC = DevParSet.CrcPosition;
 		/// <summary>
 		/// Erforderliche Designervariable.
 		/// </summary>
@@ -229,7 +229,7 @@ namespace ZeitrelaisKonfigurator
 			{
 				// Values at or below -0x10000 count as success with a status attached; the two
 				// data bytes after the header are dropped from the payload.
-				if ((_recvProtStatus == 0) || (_recvProtStatus <= -0x10000))
+				if ((_recvProtStatus == 0) || (_recvProtStatus <= -HartProt.hartProtStatusOffset))
 				{
 					if (_comRecvHartProt.ByteCount >= 2)
 					{
@@ -283,7 +283,7 @@ namespace ZeitrelaisKonfigurator
 			int retStatus = ComTransactionDeviceData(startByte, command, sendData, out devDataArr);
 			// Treats success with no payload as -101 so callers can always index devDataArr when 0
 			// comes back.
-			if ((retStatus == 0) || (retStatus <= -0x10000))
+			if ((retStatus == 0) || (retStatus <= -HartProt.hartProtStatusOffset))
 			{
 				if (devDataArr == null)
 				{
@@ -531,7 +531,7 @@ namespace ZeitrelaisKonfigurator
 					{
 						byte[] readHartByteArr = null;
 						retStatus = ComRecvDevParSet(0x82, 0, null, out readHartByteArr);
-						if ((retStatus == 0) || (retStatus <= -0x10000))
+						if ((retStatus == 0) || (retStatus <= -HartProt.hartProtStatusOffset))
 						{
 							if (readHartByteArr != null && readHartByteArr.Length != 0)
 							{
@@ -543,7 +543,7 @@ namespace ZeitrelaisKonfigurator
 
 
 						retStatus = ComRecvDevParSet(0x82, 145, null, out readHartByteArr); 
-						if ((retStatus == 0) || (retStatus <= -0x10000))
+						if ((retStatus == 0) || (retStatus <= -HartProt.hartProtStatusOffset))
 						{
 							if (readHartByteArr != null && readHartByteArr.Length != 0)
 							{
@@ -566,7 +566,7 @@ namespace ZeitrelaisKonfigurator
 					{
 						byte[] readHartByteArr = null;
 						retStatus = ComRecvDevParSet(0x82, 0, null, out readHartByteArr);
-						if ((retStatus == 0) || (retStatus <= -0x10000))
+						if ((retStatus == 0) || (retStatus <= -HartProt.hartProtStatusOffset))
 						{
 							StringBuilder str = new StringBuilder();
 							if (readHartByteArr != null && readHartByteArr.Length >= 12)
@@ -609,7 +609,7 @@ namespace ZeitrelaisKonfigurator
 
 						retStatus = ComTransactionDeviceData(0x82, 0, null, out readHartByteArr);
 						// Nothing more is read when command 0 or the version query fails.
-						if ((retStatus == 0) || (retStatus <= -0x10000))
+						if ((retStatus == 0) || (retStatus <= -HartProt.hartProtStatusOffset))
 						{
 							// fv becomes major*100+minor, for example 3.41 -> 341. For older bytes the
 							// hex digits get a trailing "0" added, so 0x34 -> "340" -> 340.
@@ -624,12 +624,12 @@ namespace ZeitrelaisKonfigurator
 
 							MainForm.setFirmwareVersion(fv);
 
-							if ((retStatus == 0) || (retStatus <= -0x10000))
+							if ((retStatus == 0) || (retStatus <= -HartProt.hartProtStatusOffset))
 							{
 								retStatus = ComRecvDevParSet(0x82, 145, null, out readHartByteArr);
 							}
 						}
-						if ((retStatus == 0) || (retStatus <= -0x10000))
+						if ((retStatus == 0) || (retStatus <= -HartProt.hartProtStatusOffset))
 						{
 							// Only the 24- and 28-byte layouts are accepted, and both keep the CRC
 							// at _positionCRC.
@@ -644,7 +644,7 @@ namespace ZeitrelaisKonfigurator
 								// read its controls' Enabled state; it is enabled while the values are shown.
 								bool mainFormEnabled = _mainForm.Enabled;
 								_mainForm.Enabled = true;
-								_mainForm.ShowInputValues(true, -1);
+								_mainForm.ShowInputValues(true, MainForm.noXmlFileCrc);
 								if (MainForm.getFirmwareVersion() <= 340)
 								{
 									_mainForm.disableNonRelevantParameters();
@@ -666,7 +666,7 @@ namespace ZeitrelaisKonfigurator
 						}
 						// Mode 12 needs t1 or t2 to be non-zero, so the write stops before any
 						// port traffic.
-						if (_devParSet.T1Val == 0 && _devParSet.T2Val == 0 && _devParSet.OpMode == 12)
+						if (_devParSet.T1Val == 0 && _devParSet.T2Val == 0 && _devParSet.OpMode == (sbyte)en_operatingModes.watchdog)
 						{
 							MessageBox.Show("Configuration Error: t1 and t2 both 0. One or both constants need a value > 0", this.Text, MessageBoxButtons.OK, MessageBoxIcon.Information);
 							downloadOkBTN_Click_ThreadSafe(null, null);
@@ -675,7 +675,7 @@ namespace ZeitrelaisKonfigurator
 						byte[] readHartByteArr = null;
 
 						retStatus = ComTransactionDeviceData(0x82, 151, null, out readHartByteArr);
-						if ((retStatus == 0) || (retStatus <= -0x10000))
+						if ((retStatus == 0) || (retStatus <= -HartProt.hartProtStatusOffset))
 						{
 							// The low bit of the product variant must match bit 0 of the command
 							// 151 reply. On a mismatch errString is set, which skips the write.
@@ -687,7 +687,7 @@ namespace ZeitrelaisKonfigurator
 
 							retStatus = ComTransactionDeviceData(0x82, 0, null, out readHartByteArr);
 							// Nothing is written when command 0 or the version query fails.
-							if ((retStatus == 0) || (retStatus <= -0x10000))
+							if ((retStatus == 0) || (retStatus <= -HartProt.hartProtStatusOffset))
 							{
 								ushort fv = readHartByteArr[6];
 								if (fv >= 0x40)
@@ -707,7 +707,7 @@ namespace ZeitrelaisKonfigurator
 									errString = checkConfigCompatibility(fv);
 								}
 
-								if ((errString == string.Empty) && ((retStatus == 0) || (retStatus <= -0x10000)))
+								if ((errString == string.Empty) && ((retStatus == 0) || (retStatus <= -HartProt.hartProtStatusOffset)))
 								{
 									retStatus = ComSendDevParSet();
 								}
@@ -722,7 +722,7 @@ namespace ZeitrelaisKonfigurator
 
 				// show result popup			
 				StringBuilder popupTxt = new StringBuilder();
-				if ((retStatus == 0) || (retStatus <= -0x10000))
+				if ((retStatus == 0) || (retStatus <= -HartProt.hartProtStatusOffset))
 				{
 					if ((errString == null) || (errString == String.Empty))
 					{
@@ -731,7 +731,7 @@ namespace ZeitrelaisKonfigurator
 							// Turns the encoded return value back into the 16-bit status: -0x10000
 							// - s gives s again. Bit 15 marks communication error flags; otherwise
 							// the high byte is a command response code.
-							int hartStatus = -(retStatus + 0x10000);
+							int hartStatus = -(retStatus + HartProt.hartProtStatusOffset);
 							popupTxt.AppendFormat("Info Message: {0}", _recvProtStatusMessage);
 							popupTxt.AppendFormat("\rHART Statuscode: {0:X4}h", hartStatus);
 							if ((hartStatus & 0x8000) != 0)
@@ -803,7 +803,7 @@ namespace ZeitrelaisKonfigurator
 					popupTxt.Append("Transmission failed!\r");
 					// -1 to -9 are receive errors, values down to -65535 are protocol errors,
 					// lower values are protocol status, and positive values are send errors.
-					popupTxt.AppendFormat((retStatus < 0) ? ((retStatus > -10) ? "Receive-Error" : ((retStatus > -65536) ? "Prot-Error" : "Prot-Status")) : "Send-Error");
+					popupTxt.AppendFormat((retStatus < 0) ? ((retStatus > -10) ? "Receive-Error" : ((retStatus > -HartProt.hartProtStatusOffset) ? "Prot-Error" : "Prot-Status")) : "Send-Error");
 					if ((_recvProtStatusMessage != null) && (_recvProtStatusMessage.Length > 0))
 					{
 						popupTxt.AppendFormat("\rError Message: {0}", _recvProtStatusMessage);
@@ -812,7 +812,7 @@ namespace ZeitrelaisKonfigurator
 				}
 
 
-				MessageBox.Show(popupTxt.ToString(), this.Text, MessageBoxButtons.OK, ((errString == string.Empty) && (retStatus == 0 || retStatus <= -0x10000)) ? MessageBoxIcon.Information : MessageBoxIcon.Error);
+				MessageBox.Show(popupTxt.ToString(), this.Text, MessageBoxButtons.OK, ((errString == string.Empty) && (retStatus == 0 || retStatus <= -HartProt.hartProtStatusOffset)) ? MessageBoxIcon.Information : MessageBoxIcon.Error);
 
 				ShowProgressBarThreadSafe(0);
 
@@ -889,7 +889,7 @@ namespace ZeitrelaisKonfigurator
 			}
 			// Only the low nibble of the operating mode is checked; modes 12 and above are
 			// rejected.
-			if ((_devParSet.OpMode & 0x0F) >= 0x0C)
+			if ((_devParSet.OpMode & 0x0F) >= (int)en_operatingModes.watchdog)
 			{
 				nbUnsupportedFeatures++;
 				retStr += "\n- Operating Mode is not supported";

@@ -213,7 +213,7 @@ namespace ZeitrelaisKonfigurator
         {
             // -1 (noXmlFileCrc) means no file CRC is known and shows an empty box. X2 pads to at
             // least two hex digits, e.g. 10 -> "0x0A".
-            xmlFileCrcTB.Text = ( crc > -1 ? "0x" + crc.ToString( "X2" ) : String.Empty );
+            xmlFileCrcTB.Text = ( crc > noXmlFileCrc ? "0x" + crc.ToString( "X2" ) : String.Empty );
         }
         //**************************************************
         // displays the version of the data set
@@ -742,24 +742,24 @@ namespace ZeitrelaisKonfigurator
                 }
                 // Position 5 is the zero unit (0 s). The value is pinned to 0, and the spinner is
                 // disabled.
-                if ( t3UnitCB.SelectedIndex == -1 || t3UnitCB.SelectedIndex == 5 )
+                if ( t3UnitCB.SelectedIndex == -1 || t3UnitCB.SelectedIndex == ( int )en_timeUnits.zero )
                 {
                     t3ValueUD.Minimum = 0;
                     t3ValueUD.Maximum = 0;
                     t3ValueUD.Increment = 0;
                     t3ValueUD.Value = 0;
-                    if ( t3UnitCB.SelectedIndex == 5 )
+                    if ( t3UnitCB.SelectedIndex == ( int )en_timeUnits.zero )
                     {
                         t3ValueUD.Enabled = false;
                     }
                 }
-                if ( t4UnitCB.SelectedIndex == -1 || t4UnitCB.SelectedIndex == 5 )
+                if ( t4UnitCB.SelectedIndex == -1 || t4UnitCB.SelectedIndex == ( int )en_timeUnits.zero )
                 {
                     t4ValueUD.Minimum = 0;
                     t4ValueUD.Maximum = 0;
                     t4ValueUD.Increment = 0;
                     t4ValueUD.Value = 0;
-                    if ( t4UnitCB.SelectedIndex == 5 )
+                    if ( t4UnitCB.SelectedIndex == ( int )en_timeUnits.zero )
                     {
                         t4ValueUD.Enabled = false;
                     }
